@@ -1,5 +1,6 @@
-// Stand-in for the HiAR SDK (camera and image recognition), which cannot be had here: the SDK's part
-// that the scripts call.
+// Stand-in for the HiAR SDK (camera and image recognition), which cannot be had here. Recognize
+// stands for the camera seeing an image; the rest is the SDK's part that the scripts call.
+using System.Linq;
 using UnityEngine;
 
 public class HiARCamera : MonoBehaviour { }
@@ -23,6 +24,27 @@ public class HiAREngine : MonoBehaviour
     public void ResetCameraDirection(DeviceDirection direction) { CameraDirection = direction; }
     public void PauseRecognition() { paused = true; }
     public void ResumeRecognition() { paused = false; }
+
+    /// <summary>
+    /// The camera sees the image keyId of width × height pixels. Unless recognition is paused, the
+    /// target bound to keyId is told that it was found; where none is, the scene's TartgetDynamic
+    /// gets the result first, to create and bind one.
+    /// </summary>
+    public void Recognize(string keyId, int width, int height)
+    {
+        if (paused) return;
+        if (Target(keyId) == null)
+        {
+            TartgetDynamic dynamic = Engine.objects.Select(go => go.GetComponent<TartgetDynamic>()).FirstOrDefault(d => d != null);
+            dynamic?.OnDynamicReco(new RecoResult { keyType = hiscene.KeyType.KEY_IMG, KeyId = keyId, Width = width, Height = height });
+        }
+        Target(keyId)?.OnTargetFound();
+    }
+
+    static hiscene.Target Target(string keyId)
+    {
+        return Engine.objects.Select(go => go.GetComponent<hiscene.Target>()).FirstOrDefault(t => t != null && t.KeyId == keyId);
+    }
 }
 
 public class RecoResult
@@ -53,5 +75,7 @@ namespace hiscene
         public string KeyId;
         public float PixelWidth, PixelHeight;
 
+        /// <summary>The SDK calls this when the camera finds the target's image.</summary>
+        public abstract void OnTargetFound();
     }
 }
