@@ -161,10 +161,9 @@ public static class Program
         for (int i = 0; i < targets.childCount; i++)
         {
             ImageTargetBehaviour target = targets.GetChild(i).GetComponent<ImageTargetBehaviour>();
-            Transform first = target == null ? null : target.transform.GetChild(0);
-            if (first != null && first.gameObject.activeSelf)
+            if (target != null && target.transform.GetChild(0).gameObject.activeSelf)
             {
-                content = target.KeyId + (target.PixelWidth > 0 ? " " + target.PixelWidth + " x " + target.PixelHeight : "") + " (" + first.gameObject.name + ")";
+                content = target.KeyId + (target.PixelWidth > 0 ? " " + target.PixelWidth + " x " + target.PixelHeight : "") + " (" + target.transform.GetChild(0).gameObject.name + ")";
             }
         }
         AudioSource music = Manager.music;

@@ -33,12 +33,14 @@ public class HiAREngine : MonoBehaviour
     public void Recognize(string keyId, int width, int height)
     {
         if (paused) return;
-        if (Target(keyId) == null)
+        hiscene.Target target = Target(keyId);
+        if (target == null)
         {
             TartgetDynamic dynamic = Engine.objects.Select(go => go.GetComponent<TartgetDynamic>()).FirstOrDefault(d => d != null);
             dynamic?.OnDynamicReco(new RecoResult { keyType = hiscene.KeyType.KEY_IMG, KeyId = keyId, Width = width, Height = height });
+            target = Target(keyId);
         }
-        Target(keyId)?.OnTargetFound();
+        target?.OnTargetFound();
     }
 
     static hiscene.Target Target(string keyId)
