@@ -17,9 +17,9 @@ public class AndroidImpl : QuataTroImpl
         }
         catch (Exception e)
         {
-            // On failure the exception is only written to the console and QuataTro stays null, so
-            // later Call invocations throw.
-            Console.WriteLine("{0} Exception caught.", e);
+            // On failure the exception is logged and QuataTro stays null, so later Call invocations
+            // throw.
+            Debug.LogError(e + " Exception caught.");
         }
     }
 

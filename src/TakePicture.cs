@@ -11,6 +11,7 @@ public class TakePicture : MonoBehaviour
     public Button btnPause;
     WaitForSeconds shortWait;
     public Camera mainCamera;
+    Texture2D lastScreenshot;
 
     void Awake()
     {
@@ -99,7 +100,8 @@ public class TakePicture : MonoBehaviour
     public void btnTakePicture()
     {
 		// The camera object must be named exactly "camera background".
-		Screenshot.texture=CaptureCamera(GameObject.Find("camera background").GetComponent<Camera>(),
+		if (lastScreenshot != null) Destroy(lastScreenshot);
+		Screenshot.texture=lastScreenshot=CaptureCamera(GameObject.Find("camera background").GetComponent<Camera>(),
 		mainCamera,
         new Rect(0, 0, Screen.width, Screen.height));
         Screenshot.gameObject.SetActive(true);

@@ -42,6 +42,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) { Console.WriteLine(message); }
-        internal static void LogError(object message) { Console.Error.WriteLine(message); }
+        public static void LogError(object message) { Console.Error.WriteLine(message); }
     }
 }
