@@ -34,11 +34,11 @@ public class Manager : MonoBehaviour
         }
 
         music = GetComponent<AudioSource>();
-        Transform transLog = GetGameObject("Canvastoolbar","CanvasRecognized", "btnPlay");
+        Transform transBtnPlay = GetGameObject("Canvastoolbar","CanvasRecognized", "btnPlay");
 
-        if (transLog != null)
+        if (transBtnPlay != null)
         {
-            btnPlay = transLog.gameObject.GetComponent<btnPlayControl>();
+            btnPlay = transBtnPlay.gameObject.GetComponent<btnPlayControl>();
         }
         // The bridge is fixed to AndroidImpl here, whatever the platform; swap this line to use
         // another subclass such as windowsImpl.
@@ -77,10 +77,10 @@ public class Manager : MonoBehaviour
         Transform transToolBar = GameObject.Find("Canvastoolbar").transform;
         if (transToolBar != null)
         {
-            Transform transCanvasLog = transToolBar.Find("CanvasRecognized");
-            if (transCanvasLog != null)
+            Transform transCanvasRecognized = transToolBar.Find("CanvasRecognized");
+            if (transCanvasRecognized != null)
             {
-                Transform transLog = transCanvasLog.Find("LogText");
+                Transform transLog = transCanvasRecognized.Find("LogText");
                 if (transLog != null)
                 {
                     Text LogText = transLog.gameObject.GetComponent<Text>();
@@ -163,10 +163,10 @@ public class Manager : MonoBehaviour
         Transform transToolBar = GameObject.Find(Level_1).transform;
         if (transToolBar != null)
         {
-            Transform transCanvasLog = transToolBar.Find(Level_2);
-            if (transCanvasLog != null)
+            Transform tranLevel_2 = transToolBar.Find(Level_2);
+            if (tranLevel_2 != null)
             {
-                return transCanvasLog;
+                return tranLevel_2;
             }
         }
         return null;
@@ -272,10 +272,10 @@ public class Manager : MonoBehaviour
     }
     public static void Set_CanvasRecognizedVisiable(bool Enable)
     {
-        Transform transCreateCanvasLog = Manager.GetGameObject("Canvastoolbar", "CanvasRecognized");
-        if (transCreateCanvasLog != null)
+        Transform transCanvasRecognized = Manager.GetGameObject("Canvastoolbar", "CanvasRecognized");
+        if (transCanvasRecognized != null)
         {
-            transCreateCanvasLog.gameObject.SetActive(Enable);
+            transCanvasRecognized.gameObject.SetActive(Enable);
         }
     }
 
@@ -284,10 +284,10 @@ public class Manager : MonoBehaviour
         Transform transToolBar = GameObject.Find("Canvastoolbar").transform;
         if (transToolBar != null)
         {
-            Transform transCanvasLog = transToolBar.Find("CanvasTopbar");
-            if (transCanvasLog != null)
+            Transform transCanvasTopbar = transToolBar.Find("CanvasTopbar");
+            if (transCanvasTopbar != null)
             {
-                transCanvasLog.gameObject.SetActive(Enable);
+                transCanvasTopbar.gameObject.SetActive(Enable);
             }
         }
     }
@@ -305,8 +305,8 @@ public class Manager : MonoBehaviour
         {
             Transform transCanvasTopbar = transToolBar.Find("CanvasTopbar");
             transCanvasTopbar.gameObject.SetActive(false);
-            Transform transCanvasLog = transToolBar.Find("CanvasRecognized");
-            transCanvasLog.gameObject.SetActive(true);
+            Transform transCanvasRecognized = transToolBar.Find("CanvasRecognized");
+            transCanvasRecognized.gameObject.SetActive(true);
         }
 
         // The first child of the recognized object must have a ButtonVisiable receiver.

@@ -106,8 +106,8 @@ public class TakePicture : MonoBehaviour
         new Rect(0, 0, Screen.width, Screen.height));
         Screenshot.gameObject.SetActive(true);
         Transform transToolBar = GameObject.Find("Canvastoolbar").transform;
-        Transform transCanvasLog = transToolBar.Find("CanvasRecognized");
-        transCanvasLog.gameObject.SetActive(true);
+        Transform transCanvasRecognized = transToolBar.Find("CanvasRecognized");
+        transCanvasRecognized.gameObject.SetActive(true);
         Transform transCanvasTopbar = transToolBar.Find("CanvasTopbar");
         transCanvasTopbar.gameObject.SetActive(true);
     }
