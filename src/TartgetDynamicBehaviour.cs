@@ -7,27 +7,24 @@ public class TartgetDynamicBehaviour : TartgetDynamic
     /// </summary>
     public override void OnDynamicReco(RecoResult recoResult)
     {
-        GameObject switchTarget = null;
-
-        switchTarget = new GameObject();
+        GameObject switchTarget = new GameObject();
         if (recoResult.keyType == hiscene.KeyType.KEY_IMG)
         {
             switchTarget.AddComponent<ImageTargetBehaviour>();
         }
 
-        hiscene.Target processor = switchTarget.GetComponent<hiscene.Target>();
+        hiscene.Target target = switchTarget.GetComponent<hiscene.Target>();
         // Reported size is scaled by 0.01, so a width of 500 becomes 5.0.
-        processor.PixelWidth = recoResult.Width * 0.01f;
-        processor.PixelHeight = recoResult.Height * 0.01f;
+        target.PixelWidth = recoResult.Width * 0.01f;
+        target.PixelHeight = recoResult.Height * 0.01f;
 
         // The new target becomes a sibling of this object.
         switchTarget.transform.parent = this.transform.parent;
         switchTarget.SetActive(true);
 
-        GameObject plane = GameObject.CreatePrimitive(PrimitiveType.Cube);
-        plane.transform.parent = switchTarget.transform;
-        plane.transform.localScale = new Vector3(1.0f, 1.0f, 5.4f);
-        plane.transform.parent = switchTarget.transform;
+        GameObject cube = GameObject.CreatePrimitive(PrimitiveType.Cube);
+        cube.transform.parent = switchTarget.transform;
+        cube.transform.localScale = new Vector3(1.0f, 1.0f, 5.4f);
 
         bindingGameObject(switchTarget, recoResult.KeyId);
     }
