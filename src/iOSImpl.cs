@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Text;
 using System.Runtime.InteropServices;
 
 public class iOSImpl : QuataTroImpl
